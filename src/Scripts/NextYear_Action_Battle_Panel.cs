@@ -268,28 +268,28 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
                     if (result_bu <= 0) {
                         result_bu = 0;
                     }
-                    GameDataManager.SaveGameData<int>(result_bu, "buluo_qiTa_buBing_" + enemy_index);
+                    GameDataManager.SaveGameData(result_bu, "buluo_qiTa_buBing_" + enemy_index);
                 } else if (i == 1) {
                     int result_gong = GameDataManager.GetGameData<int>("buluo_qiTa_gongBing_" + enemy_index);
                     result_gong -= killed;
                     if (result_gong <= 0) {
                         result_gong = 0;
                     }
-                    GameDataManager.SaveGameData<int>(result_gong, "buluo_qiTa_gongBing_" + enemy_index);
+                    GameDataManager.SaveGameData(result_gong, "buluo_qiTa_gongBing_" + enemy_index);
                 } else if (i == 2) {
                     int result_qi = GameDataManager.GetGameData<int>("buluo_qiTa_qiBing_" + enemy_index);
                     result_qi -= killed;
                     if (result_qi <= 0) {
                         result_qi = 0;
                     }
-                    GameDataManager.SaveGameData<int>(result_qi, "buluo_qiTa_qiBing_" + enemy_index);
+                    GameDataManager.SaveGameData(result_qi, "buluo_qiTa_qiBing_" + enemy_index);
                 } else if (i == 3) {
                     int result_teShu = GameDataManager.GetGameData<int>("buluo_qiTa_teShuBing" + enemy_index);
                     result_teShu -= killed;
                     if (result_teShu <= 0) {
                         result_teShu = 0;
                     }
-                    GameDataManager.SaveGameData<int>(result_teShu, "buluo_qiTa_teShuBing" + enemy_index);
+                    GameDataManager.SaveGameData(result_teShu, "buluo_qiTa_teShuBing" + enemy_index);
                 }
             }
         }

@@ -13,7 +13,7 @@ public class GuoJia_choose_element : MonoBehaviour
     {
         mIndex = i;
 
-        GuoJiaInfo mInfo = GameTextManager.guoJiaTotal[i];
+        GuoJia mInfo = GameTextManager.guoJiaTotal[i];
 
         name.text = GameTextManager.guoJiaTotal[i].name;
         resource.text = GameTextManager.guoJiaTotal[i].resourceBuff_name;

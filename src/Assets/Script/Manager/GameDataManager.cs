@@ -400,7 +400,7 @@ public class GameDataManager : MonoBehaviour
     //加载WWW存储信息
     public static void GetWWWGameData(JObject obj)
     {
-
+        wwwGameData = obj.ToObject<WWWGameData>();
     }
 
         #endregion 游戏初始化
