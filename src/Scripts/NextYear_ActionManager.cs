@@ -38,7 +38,6 @@ public class NextYear_ActionManager : MonoBehaviour {
 
         time_current = Time.time;
         time_previous = time_current;
-        eventContinued = false;
         buluoEvents_prefabs = new GameObject[buluoEvents_prefab.Length];
         for (int i = 0; i < buluoEvents_prefab.Length; i++) {
             buluoEvents_prefabs[i] = buluoEvents_prefab[i];
@@ -330,7 +329,7 @@ public class NextYear_ActionManager : MonoBehaviour {
                 shengMing = Random.Range(50000, 100000);
             } else if (random >= 95) {
                 List<int> temp_list = new List<int>();
-                for (int i = 0; i < GameDataManager.gameData.buluo_wuPin_xiYou.Length; i++) {
+                for (int i = 0; i < GameTextManager.yiShou_name_xiYou.Count; i++) {
                     if (GameDataManager.gameData.buluo_wuPin_xiYou[i] == 0) {
                         temp_list.Add(i);
                     }

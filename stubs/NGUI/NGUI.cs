@@ -18,13 +18,14 @@ public class EventDelegate
         mMethodName = methodName;
     }
 
-    // Calls the target's method of that name (private too); nothing when the target is gone.
+    // Calls the target's method of that name (private too, parameters at their defaults); nothing when the target is gone.
     public void Execute()
     {
         if (!mTarget) return;
         try
         {
-            Engine.FindMethod(mTarget.GetType(), mMethodName).Invoke(mTarget, null);
+            MethodInfo method = Engine.FindMethod(mTarget.GetType(), mMethodName);
+            method.Invoke(mTarget, new object[method.GetParameters().Length]);
         }
         catch (TargetInvocationException e)
         {

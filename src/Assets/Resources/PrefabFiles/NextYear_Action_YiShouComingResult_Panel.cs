@@ -132,7 +132,7 @@ public class NextYear_Action_YiShouComingResult_Panel : MonoBehaviour
                     itemLevel = "稀有";
 
                     //攻占了生成该物品的彩蛋的灵兽城，可以开启该彩蛋，生成一个对应的建筑
-                    for (int i = 0; i < GameDataManager.gameData.buluo_wuPin_xiYou.Length; i++)
+                    for (int i = 0; i < GameTextManager.yiShou_name_xiYou.Count; i++)
                     {
                         if (GameTextManager.yiShou_name_xiYou[i] == mYiShouName)
                         {
