@@ -87,10 +87,14 @@ public sealed class Game
     {
         for (int frame = 0; frame < 5000; frame++)
         {
-            if (Player.Resolve(Events + "/" + group + "(Clone)") != null) return Events + "/" + group + "(Clone)";
+            if (Player.Resolve(Events + "/" + group + "(Clone)") != null)
+            {
+                Engine.Tick(Player.Frame);
+                return Events + "/" + group + "(Clone)";
+            }
             bool answered = false;
             foreach ((string other, string answer) in Answers)
-                if (Player.Resolve(Events + "/" + other + "(Clone)") != null)
+                if (IsActive(Events + "/" + other + "(Clone)/" + answer))
                 {
                     Click(Events + "/" + other + "(Clone)/" + answer);
                     answered = true;
