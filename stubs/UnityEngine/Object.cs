@@ -65,8 +65,6 @@ namespace UnityEngine
             Engine.roots.Add(this);
         }
 
-        public bool activeSelf { get { return active; } }
-
         public bool activeInHierarchy
         {
             get { return active && !destroyed && (transform.parentTransform is null || transform.parentTransform.gameObject.activeInHierarchy); }
