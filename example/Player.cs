@@ -61,7 +61,8 @@ public sealed class Player
             case "show":
                 StringBuilder text = new StringBuilder();
                 if (rest == "") foreach (GameObject root in Engine.Roots.ToArray()) Show(root, Name(root, Engine.Roots), text);
-                else if (Resolve(rest) is GameObject shown && shown) Show(shown, rest, text);
+                else if (Resolve(rest) is GameObject shown) Show(shown, rest, text);
+                else return "nothing at " + rest + "\n";
                 return text.ToString();
             default:
                 return "unknown command: " + verb + "\n";

@@ -134,9 +134,7 @@ public class DiplomacyTests
     public void AWonAttackLootsRemovesTheTribeAndRevivesByTheInfirmary()
     {
         Game game = Open();
-        GameDataManager.SetBuBing_total(100000);
-        GameDataManager.SetGongBing_total(100000);
-        GameDataManager.SetQiBing_total(100000);
+        Game.Army(100000);
         GameDataManager.SetBuluo_jianZhu_level(9, 50);
         QiTaBuLuo tribe = Tribe(0);
         game.Click(Detail + "/Attack_Button");
@@ -164,9 +162,7 @@ public class DiplomacyTests
     public void ADrawResetsTheRelationAndTheAdRevivesAQuarterOfTheLosses()
     {
         Game game = Open();
-        GameDataManager.SetBuBing_total(1);
-        GameDataManager.SetGongBing_total(1);
-        GameDataManager.SetQiBing_total(1);
+        Game.Army(1);
         foreach (string kind in new[] { "buBing_", "gongBing_", "qiBing_", "teShuBing" }) GameDataManager.SaveGameData(1, "buluo_qiTa_" + kind + "0");
         Attack(game);
 
@@ -185,9 +181,7 @@ public class DiplomacyTests
     public void ALostAttackEndsTheGame()
     {
         Game game = Open();
-        GameDataManager.SetBuBing_total(1);
-        GameDataManager.SetGongBing_total(1);
-        GameDataManager.SetQiBing_total(1);
+        Game.Army(1);
         Attack(game);
 
         Assert.Equal("我方失败!", game.Label(Result + "/label_buluo_result"));

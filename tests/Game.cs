@@ -61,6 +61,13 @@ public sealed class Game
 
     public string News { get { return Label(Play + "/Buluo_News_Label"); } }
 
+    public static void Army(int each)
+    {
+        GameDataManager.SetBuBing_total(each);
+        GameDataManager.SetGongBing_total(each);
+        GameDataManager.SetQiBing_total(each);
+    }
+
     // Menu, story, the country at that index ticked, then the game panel.
     public void NewGame(int country = 3)
     {

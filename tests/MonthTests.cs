@@ -5,13 +5,6 @@ public class MonthTests
 {
     const string ZhanLueZhong = Game.Buttons + "/NextYear_Button/NextYear_ZhanLueZhong";
 
-    static void Army(int each)
-    {
-        GameDataManager.SetBuBing_total(each);
-        GameDataManager.SetGongBing_total(each);
-        GameDataManager.SetQiBing_total(each);
-    }
-
     [Fact]
     public void DaysPassAndResourcesGrowBySplitCountryAndBuildings()
     {
@@ -158,7 +151,7 @@ public class MonthTests
         Game game = new Game();
         game.NewGame();
         string monster = game.NextEvent("NextYear_Action_YiShouComing");
-        Army(100000);
+        Game.Army(100000);
 
         game.Click(monster + "/NextYear_Action_YiShouComing_Panel/ShaSi_Button");
         game.Click(monster + "/NextYear_Action_Battle(Clone)/NextYear_Action_Battle_Panel/OK_Button");
@@ -177,7 +170,7 @@ public class MonthTests
         Game game = new Game();
         game.NewGame();
         string monster = game.NextEvent("NextYear_Action_YiShouComing");
-        Army(1);
+        Game.Army(1);
 
         game.Click(monster + "/NextYear_Action_YiShouComing_Panel/ShaSi_Button");
         Assert.Equal("7", game.Label(monster + "/NextYear_Action_YiShouComingRecheck_Panel/yishou_zhanLi_woFang"));
