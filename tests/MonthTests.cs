@@ -15,7 +15,7 @@ public class MonthTests
 
         game.Click(Game.Buttons + "/NextYear_Button");
         Assert.True(game.IsActive(ZhanLueZhong));
-        while (game.Label(Game.Play + "/label_buluo_date") == "1年1月1日") game.Do("wait 0.1");
+        game.Do("wait 1.2");
 
         Assert.Equal("1年1月2日", game.Label(Game.Play + "/label_buluo_date"));
         // 40 of 100 farmers at 0.2, +10% from the field at level 10, +20% for 波斯
@@ -162,6 +162,29 @@ public class MonthTests
         game.Click(monster + "/NextYear_Action_YiShouComingResult_Panel/OK_Button");
         Assert.Null(Player.Resolve(monster));
         Assert.True(game.IsActive(ZhanLueZhong));
+    }
+
+    [Fact]
+    public void RareMonstersAreTheFourSacredBeasts()
+    {
+        Game game = new Game();
+        game.NewGame();
+        Object.DestroyImmediate(Player.Resolve(game.NextEvent("NextYear_Action_YiShouComing")));
+        NextYear_ActionManager manager = GameObject.Find("NextYear_ActionManager").GetComponent<NextYear_ActionManager>();
+        int rare = 0;
+        for (int i = 0; i < 200; i++)
+        {
+            GameObject monster = manager.SetActionPanelActive(6);
+            manager.YiShouEvent(monster);
+            string path = Game.Events + "/NextYear_Action_YiShouComing(Clone)/NextYear_Action_YiShouComing_Panel/";
+            if (game.Label(path + "yishou_level") == "稀有")
+            {
+                rare++;
+                Assert.Contains(game.Label(path + "yishou_name"), new[] { "青龙", "白虎", "朱雀", "玄武" });
+            }
+            Object.DestroyImmediate(monster);
+        }
+        Assert.NotEqual(0, rare);
     }
 
     [Fact]
