@@ -44,8 +44,6 @@ public sealed class Game
 
     public void Click(string path) { Do("click " + path); }
 
-    public bool Refused(string command) { return player.Run(command).StartsWith("no "); }
-
     public string Label(string path)
     {
         GameObject go = Player.Resolve(path);

@@ -2,8 +2,6 @@
 // method name, buttons, labels, sprites, inputs, toggles, scroll bars and the sound volume.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 [Serializable]
@@ -22,15 +20,7 @@ public class EventDelegate
     public void Execute()
     {
         if (!mTarget) return;
-        try
-        {
-            MethodInfo method = Engine.FindMethod(mTarget.GetType(), mMethodName);
-            method.Invoke(mTarget, new object[method.GetParameters().Length]);
-        }
-        catch (TargetInvocationException e)
-        {
-            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-        }
+        Engine.CallMethod(mTarget, Engine.FindMethod(mTarget.GetType(), mMethodName));
     }
 
     public static void Execute(List<EventDelegate> list)

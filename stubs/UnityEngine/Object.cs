@@ -81,9 +81,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             if (transform is T t) return t;
-            foreach (Component c in components)
-                if (c is T found) return found;
-            return typeof(T).IsAbstract ? null : AddComponent<T>();
+            return TryGetComponent(out T found) || typeof(T).IsAbstract ? found : AddComponent<T>();
         }
 
         // Finds a component without adding one (the host's view of the scene).
