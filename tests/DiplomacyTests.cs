@@ -95,6 +95,7 @@ public class DiplomacyTests
         Assert.Equal("交易完成", game.Label(result + "/label_info"));
         Assert.Equal(500, GameDataManager.GetBuluo_resourceNum(tribe.tradeItem_id_2));
         Assert.Equal(100, Tribe(0).guanXi);
+        Assert.Equal(tribe.buBing, Tribe(0).buBing);
         Assert.Equal(100, GameDataManager.GetGameData<int>("buluo_qiTa_guanXi_0"));
         Assert.Equal("关系：100", game.Label(result + "/label_guanXi"));
     }
@@ -109,10 +110,12 @@ public class DiplomacyTests
         game.Click(Detail + "/JieMeng_Button/Waijiao_qiTaBuLuoDetail_cannotJieMeng_Panel/Close_Button");
 
         Relation(0, 80);
+        QiTaBuLuo tribe = Tribe(0);
         game.Click(Detail + "/JieMeng_Button");
         game.Click(Detail + "/JieMeng_Button/Waijiao_qiTaBuLuoDetail_jieMeng_Panel/Yes_Button");
         Assert.StartsWith("结盟成功。", game.Label(Detail + "/JieMeng_Button/Waijiao_qiTaBuLuoDetail_jieMeng_result_Panel/label_info"));
         Assert.Equal(2, GameDataManager.GetGameData<int>("buluo_qiTa_zhuangTai_0"));
+        Assert.Equal(tribe.buBing, Tribe(0).buBing);
 
         game.Click(Window + "/Info_1_Sprite/Close_Button");
         game.Click(Game.Buttons + "/WaiJiao_Button");

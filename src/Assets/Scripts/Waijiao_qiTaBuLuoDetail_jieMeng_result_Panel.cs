@@ -30,7 +30,7 @@ public class Waijiao_qiTaBuLuoDetail_jieMeng_result_Panel : MonoBehaviour
 
 	private void JieMeng(int index)
 	{
-		QiTaBuLuo buluo = new QiTaBuLuo ();
+		QiTaBuLuo buluo = GameDataManager.gameData.buluo_qiTa [index];
 		buluo.name = GameDataManager.gameData.buluo_qiTa [index].name;
 		buluo.renKou = GameDataManager.gameData.buluo_qiTa [index].renKou;
 		buluo.guanXi = GameDataManager.gameData.buluo_qiTa [index].guanXi;

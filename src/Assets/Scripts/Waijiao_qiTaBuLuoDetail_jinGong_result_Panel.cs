@@ -76,7 +76,7 @@ public class Waijiao_qiTaBuLuoDetail_jinGong_result_Panel : MonoBehaviour
 
 	private void AddGuanXi(int num, int index)
 	{
-		QiTaBuLuo buluo = new QiTaBuLuo ();
+		QiTaBuLuo buluo = GameDataManager.gameData.buluo_qiTa [index];
 		buluo.name = GameDataManager.gameData.buluo_qiTa [index].name;
 		buluo.renKou = GameDataManager.gameData.buluo_qiTa [index].renKou;
 		buluo.guanXi = GameDataManager.gameData.buluo_qiTa [index].guanXi + 10;
