@@ -109,6 +109,9 @@ public class MonthTests
         AudioSource music = GameObject.Find("GameMusicManager").GetComponent<AudioSource>();
         AudioClip[] tracks = GameObject.Find("GameMusicManager").GetComponent<GameMusicManager>().audios;
         string battle = game.NextEvent("NextYear_Action_MingShengBattle");
+        Assert.Equal("0", game.Label(battle + "/NextYear_Action_MingShengBattle_Panel/yishou_level"));
+        int total = GameDataManager.GetAllBing_total();
+        Assert.InRange(int.Parse(game.Label(battle + "/NextYear_Action_MingShengBattle_Panel/yishou_tiZhi")), (int)(total * 0.3f), (int)(total * 0.6f));
 
         game.Click(battle + "/NextYear_Action_MingShengBattle_Panel/ShaSi_Button");
         Assert.StartsWith("战斗回合 1", game.Label(battle + "/NextYear_Action_Battle(Clone)/NextYear_Action_Battle_Panel/scrollViewInfoLabel"));
@@ -187,8 +190,10 @@ public class MonthTests
         Assert.NotEqual(0, rare);
     }
 
-    [Fact]
-    public void AStrongMonsterIsRecheckedAndADefeatEndsTheGame()
+    [Theory]
+    [InlineData("OK_Button")]
+    [InlineData("Close_Button")]
+    public void AStrongMonsterIsRecheckedAndADefeatEndsTheGame(string button)
     {
         Game game = new Game();
         game.NewGame();
@@ -200,7 +205,10 @@ public class MonthTests
         game.Click(monster + "/NextYear_Action_YiShouComingRecheck_Panel/ShaSi_Button");
         game.Click(monster + "/NextYear_Action_Battle(Clone)/NextYear_Action_Battle_Panel/OK_Button");
         Assert.Equal("我方失败!", game.Label(monster + "/NextYear_Action_YiShouComingResult_Panel/label_buluo_result"));
-        game.Click(monster + "/NextYear_Action_YiShouComingResult_Panel/OK_Button");
+        string date = game.Label(Game.Play + "/label_buluo_date");
+        game.Click(monster + "/NextYear_Action_YiShouComingResult_Panel/" + button);
+        game.Do("wait 2");
+        Assert.Equal(date, game.Label(Game.Play + "/label_buluo_date"));
 
         const string end = Game.Events + "/NextYear_Action_JuQingEnd_Panel";
         Assert.Equal("非常不幸，我国被消灭，一段传奇已经落幕。", game.Label(end + "/infoLabel"));

@@ -31,6 +31,7 @@ public class StartTests
         Assert.Equal("初级步兵", game.Label(Game.Play + "/ArmyInfo_Panel/label_buluo_BuBingName"));
         Assert.Equal("华夏强弓兵", game.Label(Game.Play + "/ArmyInfo_Panel/label_buluo_TeShuBingName"));
         Assert.True(game.IsActive(Game.Play + "/Buluo_News_Label"));
+        Assert.Same(GameObject.Find("UI Root").GetComponent<UIRootManager>(), UIRootManager.GetInstance());
     }
 
     [Fact]

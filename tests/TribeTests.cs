@@ -12,6 +12,12 @@ public class TribeTests
         for (int i = 0; i < 5; i++) GameDataManager.SetBuluo_resourceNum(i, each);
     }
 
+    // The count the panel's buy_Num label holds, which its main button buys.
+    static void BuyCount(string panel, int count)
+    {
+        Player.Resolve(JianZhu + "/" + panel + "/buy_Num").GetComponent<UILabel>().text = count.ToString();
+    }
+
     static string Slider(int i) { return Split + "/Elements/FenGong_BuLuoElement(Clone)[" + i + "]"; }
 
     [Fact]
@@ -66,6 +72,15 @@ public class TribeTests
         game.Click(JianZhu + "/JianZhu_Btn_Buy_Panel/btn_buy_1");
         Assert.Equal(110, GameDataManager.GetNongMin_total());
         Assert.EndsWith("住屋数量为0，请建造更多的住屋", game.News);
+
+        GameDataManager.SetFangWu_total(10);
+        game.Click(JianZhu + "/JianZhu_Btn_Buy_Panel/btn_buy");
+        Assert.Equal(110, GameDataManager.GetNongMin_total());
+        Assert.EndsWith("住屋数量为0，请建造更多的住屋", game.News);
+        BuyCount("JianZhu_Btn_Buy_Panel", 2);
+        game.Click(JianZhu + "/JianZhu_Btn_Buy_Panel/btn_buy");
+        Assert.Equal(112, GameDataManager.GetNongMin_total());
+        Assert.EndsWith("我方成功购买了2个农民", game.News);
     }
 
     [Fact]
@@ -77,6 +92,9 @@ public class TribeTests
         game.Click(Game.Buttons + "/JianZhu_Button");
         game.Click(JianZhu + "/Elements/JianZhu_InfoElement(Clone)[0]/Enter_Button");
         game.Click(JianZhu + "/JianZhu_Detail_Panel/btn_build");
+        BuyCount("JianZhu_Btn_BuildZhuWu_Panel", 1);
+        game.Click(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/btn_build");
+        Assert.Equal(20, GameDataManager.GetFangWu_total());
 
         game.Click(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/btn_buy_2");
         Assert.Equal(30, GameDataManager.GetFangWu_total());
@@ -169,6 +187,11 @@ public class TribeTests
         Assert.Equal(10, GameDataManager.GetTeShuBing_total());
         Assert.Equal(14990, GameDataManager.GetBuluo_resourceNum(3));
         Assert.EndsWith("我方成功购买了10个华夏强弓兵", game.News);
+
+        GameDataManager.SetFangWu_total(10);
+        BuyCount("JianZhu_Btn_QiYiBuy_Panel", 2);
+        game.Click(JianZhu + "/JianZhu_Btn_QiYiBuy_Panel/btn_buy");
+        Assert.Equal(12, GameDataManager.GetTeShuBing_total());
     }
 
     [Fact]

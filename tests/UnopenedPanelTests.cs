@@ -107,8 +107,9 @@ public class UnopenedPanelTests
         string waiJiao = game.NextEvent("NextYear_Action_WaiJiao");
         game.Do("open " + waiJiao + "/NextYear_Action_WaiJiaoResult_Panel");
         game.Click(waiJiao + "/NextYear_Action_WaiJiaoResult_Panel/Yes_Button");
-        Assert.False(game.IsActive(waiJiao));
         Assert.EndsWith("外交事件，与其他国家关系上升", game.News);
+        game.Click(waiJiao + "/NextYear_Action_WaiJiao_Panel/Yes_Button");
+        Assert.False(game.IsActive(waiJiao));
 
         game.Click(Game.Buttons + "/NextYear_Button");
         string summary = game.NextEvent("NextYear_Action_ZongJie");
@@ -121,16 +122,18 @@ public class UnopenedPanelTests
     [Fact]
     public void TheJsonDownloadIsHandedToTheGameData()
     {
-        new Game();
+        Game game = new Game();
         string file = Path.Combine(Path.GetTempPath(), "game-" + System.Guid.NewGuid() + ".json");
-        File.WriteAllText(file, "{ \"version\": 2 }");
         GameDataManager.wwwGameData = null;
-        GameWWWManager www = new GameObject("GameWWWManager").AddComponent<GameWWWManager>();
+        GameWWWManager www = GameWWWManager.GetInstance();
 
         www.StartCoroutine(www.WWW_getJson(new System.Uri(file).AbsoluteUri));
-        Engine.Tick(Player.Frame);
-        Engine.Tick(Player.Frame);
+        game.Do("wait 0.2");
+        Assert.Null(GameDataManager.wwwGameData);
 
+        File.WriteAllText(file, "{ \"version\": 2 }");
+        www.StartCoroutine(www.WWW_getJson(new System.Uri(file).AbsoluteUri));
+        game.Do("wait 0.2");
         Assert.NotNull(GameDataManager.wwwGameData);
     }
 }

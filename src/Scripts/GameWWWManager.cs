@@ -9,7 +9,7 @@ public class GameWWWManager : MonoBehaviour {
     public GameObject gameWWWManager;
     public static GameWWWManager GetInstance() {
         if (Instance == null) {
-            Instance = new GameWWWManager();
+            Instance = new GameObject("GameWWWManager").AddComponent<GameWWWManager>();
             return Instance;
         } else {
             return Instance;
@@ -25,7 +25,7 @@ public class GameWWWManager : MonoBehaviour {
         WWW www = new WWW(url);
         yield return www;
         if (www.error != null) {
-            yield return null;
+            yield break;
         }
         GameDataManager.GetWWWGameData(JObject.Parse(www.text));
     }

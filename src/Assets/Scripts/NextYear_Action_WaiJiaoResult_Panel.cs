@@ -14,7 +14,6 @@ public class NextYear_Action_WaiJiaoResult_Panel : MonoBehaviour {
 	void ClickBtn_Yes(){
 		this.gameObject.SetActive (false);
 		this.transform.parent.Find ("NextYear_Action_WaiJiao_Panel").gameObject.SetActive (true);
-		this.transform.parent.gameObject.SetActive (false);
 
 		Buluo_News_Label.AddText ("外交事件，与其他国家关系上升");
 	}

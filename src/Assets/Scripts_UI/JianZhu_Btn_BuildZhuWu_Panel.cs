@@ -21,7 +21,7 @@ public class JianZhu_Btn_BuildZhuWu_Panel : MonoBehaviour
     {
         EventDelegate ed = new EventDelegate(this, "ClickBtn_Close");
         btn_Close.onClick.Add(ed);
-        EventDelegate ed2 = new EventDelegate(this, "ClickBtn_Build");
+        EventDelegate ed2 = new EventDelegate(this, "ClickBtn_Build_Num");
         btn_build.onClick.Add(ed2);
 
         EventDelegate ed3 = new EventDelegate(this, "ClickBtn_Build_1");
@@ -40,6 +40,10 @@ public class JianZhu_Btn_BuildZhuWu_Panel : MonoBehaviour
         gameObject.SetActive(false);
     }
 
+    void ClickBtn_Build_Num()
+    {
+        ClickBtn_Build(int.Parse(buy_Num.text));
+    }
     void ClickBtn_Build_1()
     {
         ClickBtn_Build(1);
@@ -56,6 +60,7 @@ public class JianZhu_Btn_BuildZhuWu_Panel : MonoBehaviour
     {
 
         SetMaxNum();
+        if (buyNum <= 0) return;
 
         if(houseMax <= 0)
         {

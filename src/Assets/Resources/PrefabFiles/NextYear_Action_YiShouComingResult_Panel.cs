@@ -187,8 +187,8 @@ public class NextYear_Action_YiShouComingResult_Panel : MonoBehaviour
             gameObject.SetActive(false);
             transform.parent.Find("NextYear_Action_YiShouComing_Panel").gameObject.SetActive(true);
             transform.parent.gameObject.SetActive(false);
+            NextYear_ActionManager.GetInstance().MonthPlanContinue();
         }
-        NextYear_ActionManager.GetInstance().MonthPlanContinue();
         GameObject.Destroy(transform.parent.gameObject);
     }
 

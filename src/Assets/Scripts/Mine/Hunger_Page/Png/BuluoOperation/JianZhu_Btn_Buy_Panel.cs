@@ -21,7 +21,7 @@ public class JianZhu_Btn_Buy_Panel : MonoBehaviour {
     {
         EventDelegate btn_close = new EventDelegate(this, "ClickBtn_Close");
         btn_Close.onClick.Add(btn_close);
-        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy");
+        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy_Num");
         btn_buy.onClick.Add(btn_build);
         EventDelegate btn_build_1 = new EventDelegate(this, "ClickBtn_Buy_1");
         btn_buy_1.onClick.Add(btn_build_1);
@@ -35,6 +35,10 @@ public class JianZhu_Btn_Buy_Panel : MonoBehaviour {
     void ClickBtn_Close()
     {
         this.gameObject.SetActive(false);
+    }
+    void ClickBtn_Buy_Num()
+    {
+        ClickBtn_Buy(int.Parse(buy_Num.text));
     }
     void ClickBtn_Buy_1()
     {
@@ -51,7 +55,7 @@ public class JianZhu_Btn_Buy_Panel : MonoBehaviour {
     private void ClickBtn_Buy(int buyNum)
     {
         SetMaxNum();
-        if (bingMax <= 0)
+        if (bingMax <= 0 || buyNum <= 0)
         {
             if (GameDataManager.GetFangWu_total() == 0)
             {

@@ -21,7 +21,7 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
     {
         EventDelegate btn_close = new EventDelegate(this, "ClickBtn_Close");
         btn_Close.onClick.Add(btn_close);
-        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy");
+        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy_Num");
         btn_buy.onClick.Add(btn_build);
         EventDelegate btn_build_1 = new EventDelegate(this, "ClickBtn_Build_1");
         btn_buy_1.onClick.Add(btn_build_1);
@@ -37,6 +37,10 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
         this.gameObject.SetActive(false);
     }
 
+    void ClickBtn_Buy_Num()
+    {
+        ClickBtn_Buy(int.Parse(buy_Num.text));
+    }
     void ClickBtn_Build_1()
     {
         ClickBtn_Buy(1);
@@ -54,7 +58,7 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
     {
         SetMaxNum();
         Debug.Log("11111 i am   buyNum is " + buyNum + " and bingMax is " + bingMax);
-        if (bingMax <= 0)
+        if (bingMax <= 0 || buyNum <= 0)
         {
             if (GameDataManager.GetFangWu_total() == 0)
             {

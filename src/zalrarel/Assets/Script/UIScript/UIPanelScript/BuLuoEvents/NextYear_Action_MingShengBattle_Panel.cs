@@ -38,9 +38,10 @@ public class NextYear_Action_MingShengBattle_Panel : MonoBehaviour
         mTiZhi = shenngming;
 
         yishou_name.text = name;
-        yishou_level.text = attack.ToString();
-        yishou_zhanLi.text = deffence.ToString();
-        yishou_shengMing.text = shenngming.ToString();
+        yishou_level.text = level.ToString();
+        yishou_zhanLi.text = attack.ToString();
+        yishou_shengMing.text = deffence.ToString();
+        yishou_tiZhi.text = shenngming.ToString();
     }
 
     void ClickBtn_ShaSi()
