@@ -341,8 +341,8 @@ public class NextYear_ActionManager : MonoBehaviour {
                     deffence = 3;
                     shengMing = Random.Range(50000, 100000);
                 } else {
-                    int countryIndex = Random.Range(0, temp_list.Count);
-                    yishou_name = GameTextManager.yiShou_name_xiYou[temp_list[countryIndex]];
+                    int xiYouIndex = Random.Range(0, temp_list.Count);
+                    yishou_name = GameTextManager.yiShou_name_xiYou[temp_list[xiYouIndex]];
                     level = 3;
                     attack = 1000000;
                     deffence = 5;

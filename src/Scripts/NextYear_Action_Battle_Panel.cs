@@ -245,14 +245,14 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
     /// </summary>
     /// <param name="killTotal"></param>
     void UpdateEnemyBeKilledInfo(int killTotal) {
-        int[] bingyongxing = new int[4];
-        bingyongxing[0] = GameDataManager.GetGameData<int>("buluo_qiTa_buBing_" + enemy_index);
-        bingyongxing[1] = GameDataManager.GetGameData<int>("buluo_qiTa_gongBing_" + enemy_index);
-        bingyongxing[2] = GameDataManager.GetGameData<int>("buluo_qiTa_qiBing_" + enemy_index);
-        bingyongxing[3]= GameDataManager.GetGameData<int>("buluo_qiTa_teShuBing" + enemy_index);
+        int[] bingshu_array = new int[4];
+        bingshu_array[0] = GameDataManager.GetGameData<int>("buluo_qiTa_buBing_" + enemy_index);
+        bingshu_array[1] = GameDataManager.GetGameData<int>("buluo_qiTa_gongBing_" + enemy_index);
+        bingshu_array[2] = GameDataManager.GetGameData<int>("buluo_qiTa_qiBing_" + enemy_index);
+        bingshu_array[3]= GameDataManager.GetGameData<int>("buluo_qiTa_teShuBing" + enemy_index);
         int bingCount = 0;
-        for (int i = 0; i < bingyongxing.Length; i++) {
-            if (bingyongxing[i] > 0) {
+        for (int i = 0; i < bingshu_array.Length; i++) {
+            if (bingshu_array[i] > 0) {
                 bingCount++;
             }
         }
@@ -260,8 +260,8 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
         if (bingCount > 0) {
             killed = killTotal / bingCount;
         }
-        for (int i = 0; i < bingyongxing.Length; i++) {
-            if (bingyongxing[i] > 0) {
+        for (int i = 0; i < bingshu_array.Length; i++) {
+            if (bingshu_array[i] > 0) {
                 if (i == 0) {
                     int result_bu = GameDataManager.GetGameData<int>("buluo_qiTa_buBing_" + enemy_index);
                     result_bu -= killed;
@@ -299,14 +299,14 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
     /// </summary>
     /// <param name="killTotal"></param>
     void UpdateMeBeKilledInfo(int killTotal) {
-        int[] bingyongxing = new int[4];
-        bingyongxing[0] = GameDataManager.GetBuBing_total();
-        bingyongxing[1] = GameDataManager.GetGongBing_total();
-        bingyongxing[2] = GameDataManager.GetQiBing_total();
-        bingyongxing[3] = GameDataManager.GetTeShuBing_total();
+        int[] bingshu_array = new int[4];
+        bingshu_array[0] = GameDataManager.GetBuBing_total();
+        bingshu_array[1] = GameDataManager.GetGongBing_total();
+        bingshu_array[2] = GameDataManager.GetQiBing_total();
+        bingshu_array[3] = GameDataManager.GetTeShuBing_total();
         int bingCount = 0;
-        for (int i = 0; i < bingyongxing.Length; i++) {
-            if (bingyongxing[i] > 0) {
+        for (int i = 0; i < bingshu_array.Length; i++) {
+            if (bingshu_array[i] > 0) {
                 bingCount++;
             }
         }
@@ -314,8 +314,8 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
         if (bingCount > 0) {
             killed = killTotal / bingCount;
         }
-        for (int i = 0; i < bingyongxing.Length; i++) {
-            if (bingyongxing[i] > 0) {
+        for (int i = 0; i < bingshu_array.Length; i++) {
+            if (bingshu_array[i] > 0) {
                 if (i == 0) {
                     GameDataManager.SetBuBing_total(GameDataManager.GetBuBing_total() - killed);
                 } else if (i == 1) {

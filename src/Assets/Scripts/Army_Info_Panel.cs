@@ -30,40 +30,40 @@ public class Army_Info_Panel : MonoBehaviour
 		int age_2 = 1;
 		int age_3 = 2;
 
-		int jinacang = GameTextManager.armyTotal[age_1].attack;
-		int jingong = GameTextManager.armyTotal[age_2].attack;
-		int jiqi = GameTextManager.armyTotal[age_3].attack;
+		int buBing_attack = GameTextManager.armyTotal[age_1].attack;
+		int gongBing_attack = GameTextManager.armyTotal[age_2].attack;
+		int qiBing_attack = GameTextManager.armyTotal[age_3].attack;
 
-		int jindun = GameTextManager.armyTotal[age_1].deffence;
-		int jigong = GameTextManager.armyTotal[age_2].deffence;
-		int jifang = GameTextManager.armyTotal[age_3].deffence;
+		int buBing_deffence = GameTextManager.armyTotal[age_1].deffence;
+		int gongBing_deffence = GameTextManager.armyTotal[age_2].deffence;
+		int qiBing_deffence = GameTextManager.armyTotal[age_3].deffence;
 
-		info [0].text = "初级步兵: 攻" + jinacang + "  防" + jindun;
-		info [1].text = "初级弓兵: 攻" + jingong + "  防" + jigong;
-		info [2].text = "初级骑兵: 攻" + jiqi + "  防" + jifang;
+		info [0].text = "初级步兵: 攻" + buBing_attack + "  防" + buBing_deffence;
+		info [1].text = "初级弓兵: 攻" + gongBing_attack + "  防" + gongBing_deffence;
+		info [2].text = "初级骑兵: 攻" + qiBing_attack + "  防" + qiBing_deffence;
 
-		jinacang *= GameTextManager.armyLevelTime[1];
-		jingong *= GameTextManager.armyLevelTime[1];
-		jiqi *= GameTextManager.armyLevelTime[1];
+		buBing_attack *= GameTextManager.armyLevelTime[1];
+		gongBing_attack *= GameTextManager.armyLevelTime[1];
+		qiBing_attack *= GameTextManager.armyLevelTime[1];
 
-		jindun *= GameTextManager.armyLevelTime[1];
-		jigong *= GameTextManager.armyLevelTime[1];
-		jifang *= GameTextManager.armyLevelTime[1];
+		buBing_deffence *= GameTextManager.armyLevelTime[1];
+		gongBing_deffence *= GameTextManager.armyLevelTime[1];
+		qiBing_deffence *= GameTextManager.armyLevelTime[1];
 
-		info [3].text = "中级步兵: 攻" + jinacang + "  防" + jindun;
-		info [4].text = "中级弓兵: 攻" + jingong + "  防" + jigong;
-		info [5].text = "中级骑兵: 攻" + jiqi + "  防" + jifang;
+		info [3].text = "中级步兵: 攻" + buBing_attack + "  防" + buBing_deffence;
+		info [4].text = "中级弓兵: 攻" + gongBing_attack + "  防" + gongBing_deffence;
+		info [5].text = "中级骑兵: 攻" + qiBing_attack + "  防" + qiBing_deffence;
 
-		jinacang *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
-		jingong *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
-		jiqi *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		buBing_attack *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		gongBing_attack *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		qiBing_attack *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
 
-		jindun *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
-		jigong *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
-		jifang *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
-		info [6].text = "高级步兵: 攻" + jinacang + "  防" + jindun;
-		info [7].text = "高级弓兵: 攻" + jingong + "  防" + jigong;
-		info [8].text = "高级骑兵: 攻" + jiqi + "  防" + jifang;
+		buBing_deffence *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		gongBing_deffence *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		qiBing_deffence *= GameTextManager.armyLevelTime[2] / GameTextManager.armyLevelTime[1];
+		info [6].text = "高级步兵: 攻" + buBing_attack + "  防" + buBing_deffence;
+		info [7].text = "高级弓兵: 攻" + gongBing_attack + "  防" + gongBing_deffence;
+		info [8].text = "高级骑兵: 攻" + qiBing_attack + "  防" + qiBing_deffence;
 
 		myShiDai.text = GameDataManager.GetCenturyName ();
 

@@ -174,8 +174,8 @@ public class NextYear_Action_YiShouComingResult_Panel : MonoBehaviour
         if (mBattleResult == 1)
         {
             //加载剧情结束界面
-            GameObject script = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
-            endScript = script.GetComponent<NextYear_Action_JuQingEnd_Panel>();
+            GameObject endObj = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
+            endScript = endObj.GetComponent<NextYear_Action_JuQingEnd_Panel>();
             endScript.gameObject.SetActive(true);
             endScript.SetInfo(1);
 
@@ -201,9 +201,9 @@ public class NextYear_Action_YiShouComingResult_Panel : MonoBehaviour
         if (mBattleResult == 1)
         {
             //加载剧情结束界面
-            GameObject script = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
-            script.SetActive(true);
-            endScript = script.GetComponent<NextYear_Action_JuQingEnd_Panel>();
+            GameObject endObj = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
+            endObj.SetActive(true);
+            endScript = endObj.GetComponent<NextYear_Action_JuQingEnd_Panel>();
             endScript.SetInfo(1);
 
             gameObject.SetActive(false);

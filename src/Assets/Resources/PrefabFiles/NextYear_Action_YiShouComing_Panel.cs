@@ -88,22 +88,21 @@ public class NextYear_Action_YiShouComing_Panel : MonoBehaviour
     {
         this.gameObject.SetActive(false);
 
-        int attack = mAttack;
         int total_attack = (int)GameDataManager.GetArmy_attack_total(GameDataManager.GetGuoJiaIndex(GameDataManager.gameData.country_name) + 3);
-        if (attack > total_attack * 2f)
+        if (mAttack > total_attack * 2f)
         {
-            GameObject recheckScript = this.gameObject.transform.parent.Find("NextYear_Action_YiShouComingRecheck_Panel").gameObject;
-            recheckScript.SetActive(true);
-            recheckScript.GetComponent<NextYear_Action_YiShouComingRecheck_Panel>().SetBattleInfo(mName, mLevel, mAttack, mDeffennce, mShengming);
+            GameObject recheckObj = this.gameObject.transform.parent.Find("NextYear_Action_YiShouComingRecheck_Panel").gameObject;
+            recheckObj.SetActive(true);
+            recheckObj.GetComponent<NextYear_Action_YiShouComingRecheck_Panel>().SetBattleInfo(mName, mLevel, mAttack, mDeffennce, mShengming);
             this.gameObject.SetActive(false);
         }
         else
         {
-            GameObject script = UIRootManager.InstantiateUI(prefab_battle, transform.parent.gameObject, transform.localPosition);
-            script.transform.localPosition = new Vector3(0, 200, 0);
-            NextYear_Action_Battle_Panel scriptBattle = script.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>();
-            scriptBattle.SetBattleInfo_yiShou(mName, mLevel, mAttack, mDeffennce, mShengming);
-            scriptBattle.SetBattleInfo(0, attackResultObj, 2);
+            GameObject battleObj = UIRootManager.InstantiateUI(prefab_battle, transform.parent.gameObject, transform.localPosition);
+            battleObj.transform.localPosition = new Vector3(0, 200, 0);
+            NextYear_Action_Battle_Panel battlePanel = battleObj.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>();
+            battlePanel.SetBattleInfo_yiShou(mName, mLevel, mAttack, mDeffennce, mShengming);
+            battlePanel.SetBattleInfo(0, attackResultObj, 2);
 
             Buluo_News_Label.AddText("我方开始进攻：" + yishou_name.text);
         }

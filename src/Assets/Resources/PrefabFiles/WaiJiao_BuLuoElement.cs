@@ -21,9 +21,9 @@ public class WaiJiao_BuLuoElement : MonoBehaviour
     /** 点击细节按钮 */
     public void ClickBtn_details()
     {
-        GameObject gameObject = transform.parent.parent.Find("Waijiao_qiTaBuLuoDetail_Panel").gameObject;
-        gameObject.SetActive(true);
-        gameObject.GetComponent<Waijiao_qiTaBuLuoDetail_Panel>().SetInfo(theIndex);
+        GameObject detailPanel = transform.parent.parent.Find("Waijiao_qiTaBuLuoDetail_Panel").gameObject;
+        detailPanel.SetActive(true);
+        detailPanel.GetComponent<Waijiao_qiTaBuLuoDetail_Panel>().SetInfo(theIndex);
     }
 
     public void SetInfo(int i)

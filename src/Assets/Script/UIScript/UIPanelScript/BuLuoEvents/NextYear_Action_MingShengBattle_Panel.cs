@@ -29,29 +29,29 @@ public class NextYear_Action_MingShengBattle_Panel : MonoBehaviour
 
     }
 
-    public void SetBattleInfo(string name, int level, int attack, int deffence, int shenngming)
+    public void SetBattleInfo(string name, int level, int zhanLi, int shengMing, int tiZhi)
     {
         mName = name;
         mLevel = level;
-        mZhanLi = attack;
-        mShengMing = deffence;
-        mTiZhi = shenngming;
+        mZhanLi = zhanLi;
+        mShengMing = shengMing;
+        mTiZhi = tiZhi;
 
         yishou_name.text = name;
         yishou_level.text = level.ToString();
-        yishou_zhanLi.text = attack.ToString();
-        yishou_shengMing.text = deffence.ToString();
-        yishou_tiZhi.text = shenngming.ToString();
+        yishou_zhanLi.text = zhanLi.ToString();
+        yishou_shengMing.text = shengMing.ToString();
+        yishou_tiZhi.text = tiZhi.ToString();
     }
 
     void ClickBtn_ShaSi()
     {
         this.gameObject.SetActive(false);
-        GameObject go1 = UIRootManager.InstantiateUI(prefab_battle, transform.parent.gameObject, this.transform.localPosition);
-        go1.transform.localPosition = new Vector3(0, 170, 0);
-        NextYear_Action_Battle_Panel sp_battle = go1.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>();
-        sp_battle.SetBattleInfo_yiShou(mName, mLevel, mZhanLi, mShengMing, mTiZhi);
-        sp_battle.SetBattleInfo(0, attackResultObj, 3);
+        GameObject battleObj = UIRootManager.InstantiateUI(prefab_battle, transform.parent.gameObject, this.transform.localPosition);
+        battleObj.transform.localPosition = new Vector3(0, 170, 0);
+        NextYear_Action_Battle_Panel battlePanel = battleObj.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>();
+        battlePanel.SetBattleInfo_yiShou(mName, mLevel, mZhanLi, mShengMing, mTiZhi);
+        battlePanel.SetBattleInfo(0, attackResultObj, 3);
         Buluo_News_Label.AddText("被迫和来犯的：" + yishou_name.text + "交战");
 
     }
