@@ -41,9 +41,9 @@ public class JianZhu_Btn_Build_Panel : MonoBehaviour
 
             gameObject.SetActive(false);
 
-            GameObject btn_buy = transform.parent.Find("JianZhu_Btn_QiYiBuy_Panel").gameObject;
-            btn_buy.SetActive(true);
-            btn_buy.GetComponent<JianZhu_Btn_QiYiBuy_Panel>().SetInfo();
+            GameObject buyPanel = transform.parent.Find("JianZhu_Btn_QiYiBuy_Panel").gameObject;
+            buyPanel.SetActive(true);
+            buyPanel.GetComponent<JianZhu_Btn_QiYiBuy_Panel>().SetInfo();
         }
         else
         {

@@ -19,16 +19,16 @@ public class JianZhu_Btn_Buy_Panel : MonoBehaviour {
 
     void Start()
     {
-        EventDelegate btn_close = new EventDelegate(this, "ClickBtn_Close");
-        btn_Close.onClick.Add(btn_close);
-        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy_Num");
-        btn_buy.onClick.Add(btn_build);
-        EventDelegate btn_build_1 = new EventDelegate(this, "ClickBtn_Buy_1");
-        btn_buy_1.onClick.Add(btn_build_1);
-        EventDelegate btn_build_2 = new EventDelegate(this, "ClickBtn_Buy_2");
-        btn_buy_2.onClick.Add(btn_build_2);
-        EventDelegate btn_build_3 = new EventDelegate(this, "ClickBtn_Buy_3");
-        btn_buy_3.onClick.Add(btn_build_3);
+        EventDelegate click_Close = new EventDelegate(this, "ClickBtn_Close");
+        btn_Close.onClick.Add(click_Close);
+        EventDelegate click_Buy_Num = new EventDelegate(this, "ClickBtn_Buy_Num");
+        btn_buy.onClick.Add(click_Buy_Num);
+        EventDelegate click_Buy_1 = new EventDelegate(this, "ClickBtn_Buy_1");
+        btn_buy_1.onClick.Add(click_Buy_1);
+        EventDelegate click_Buy_2 = new EventDelegate(this, "ClickBtn_Buy_2");
+        btn_buy_2.onClick.Add(click_Buy_2);
+        EventDelegate click_Buy_3 = new EventDelegate(this, "ClickBtn_Buy_3");
+        btn_buy_3.onClick.Add(click_Buy_3);
         buy_Num.text = "0";
     }
 

@@ -19,16 +19,16 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
 
     void Start()
     {
-        EventDelegate btn_close = new EventDelegate(this, "ClickBtn_Close");
-        btn_Close.onClick.Add(btn_close);
-        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_Buy_Num");
-        btn_buy.onClick.Add(btn_build);
-        EventDelegate btn_build_1 = new EventDelegate(this, "ClickBtn_Build_1");
-        btn_buy_1.onClick.Add(btn_build_1);
-        EventDelegate btn_build_2 = new EventDelegate(this, "ClickBtn_Build_2");
-        btn_buy_2.onClick.Add(btn_build_2);
-        EventDelegate btn_build_3 = new EventDelegate(this, "ClickBtn_Build_3");
-        btn_buy_3.onClick.Add(btn_build_3);
+        EventDelegate click_Close = new EventDelegate(this, "ClickBtn_Close");
+        btn_Close.onClick.Add(click_Close);
+        EventDelegate click_Buy_Num = new EventDelegate(this, "ClickBtn_Buy_Num");
+        btn_buy.onClick.Add(click_Buy_Num);
+        EventDelegate click_Buy_1 = new EventDelegate(this, "ClickBtn_Buy_1");
+        btn_buy_1.onClick.Add(click_Buy_1);
+        EventDelegate click_Buy_2 = new EventDelegate(this, "ClickBtn_Buy_2");
+        btn_buy_2.onClick.Add(click_Buy_2);
+        EventDelegate click_Buy_3 = new EventDelegate(this, "ClickBtn_Buy_3");
+        btn_buy_3.onClick.Add(click_Buy_3);
         buy_Num.text = "0";
     }
 
@@ -41,15 +41,15 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
     {
         ClickBtn_Buy(int.Parse(buy_Num.text));
     }
-    void ClickBtn_Build_1()
+    void ClickBtn_Buy_1()
     {
         ClickBtn_Buy(1);
     }
-    void ClickBtn_Build_2()
+    void ClickBtn_Buy_2()
     {
         ClickBtn_Buy(100);
     }
-    void ClickBtn_Build_3()
+    void ClickBtn_Buy_3()
     {
         ClickBtn_Buy(10000);
     }
@@ -94,12 +94,12 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
 
     public void SetMaxNum()
     {
-        int pingmin_index = GameDataManager.GetGuoJiaIndex(GameDataManager.gameData.country_name);
-        onePrice[0] = GameTextManager.armyTotal[pingmin_index + 3].price_food;
-        onePrice[1] = GameTextManager.armyTotal[pingmin_index + 3].price_wood;
-        onePrice[2] = GameTextManager.armyTotal[pingmin_index + 3].price_stone;
-        onePrice[3] = GameTextManager.armyTotal[pingmin_index + 3].price_gold;
-        onePrice[4] = GameTextManager.armyTotal[pingmin_index + 3].price_horse;
+        int guoJiaIndex = GameDataManager.GetGuoJiaIndex(GameDataManager.gameData.country_name);
+        onePrice[0] = GameTextManager.armyTotal[guoJiaIndex + 3].price_food;
+        onePrice[1] = GameTextManager.armyTotal[guoJiaIndex + 3].price_wood;
+        onePrice[2] = GameTextManager.armyTotal[guoJiaIndex + 3].price_stone;
+        onePrice[3] = GameTextManager.armyTotal[guoJiaIndex + 3].price_gold;
+        onePrice[4] = GameTextManager.armyTotal[guoJiaIndex + 3].price_horse;
 
         resouce_need[0].text = onePrice[0].ToString();
         resouce_need[1].text = onePrice[1].ToString();

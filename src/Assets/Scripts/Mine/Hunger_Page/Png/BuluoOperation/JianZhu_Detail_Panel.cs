@@ -19,14 +19,14 @@ public class JianZhu_Detail_Panel : MonoBehaviour {
 
     void Start()
     {
-        EventDelegate btn_close = new EventDelegate(this, "ClickBtn_Close");
-        btn_Close.onClick.Add(btn_close);
-        btn_close = new EventDelegate(this, "ClickBtn_Advance");
-        btn_advance.onClick.Add(btn_close);
-        btn_close = new EventDelegate(this, "ClickBtn_Buy");
-        btn_buy.onClick.Add(btn_close);
-        btn_close = new EventDelegate(this, "ClickBtn_Build");
-        btn_build.onClick.Add(btn_close);
+        EventDelegate onClick = new EventDelegate(this, "ClickBtn_Close");
+        btn_Close.onClick.Add(onClick);
+        onClick = new EventDelegate(this, "ClickBtn_Advance");
+        btn_advance.onClick.Add(onClick);
+        onClick = new EventDelegate(this, "ClickBtn_Buy");
+        btn_buy.onClick.Add(onClick);
+        onClick = new EventDelegate(this, "ClickBtn_Build");
+        btn_build.onClick.Add(onClick);
     }
 
     void ClickBtn_Close()

@@ -11,8 +11,8 @@ public class JianZhu_InfoElement : MonoBehaviour
     void Start()
     {
         btn_enter = this.transform.Find("Enter_Button").gameObject.GetComponent<UIButton>();
-        EventDelegate btn_build = new EventDelegate(this, "ClickBtn_enter");
-        btn_enter.onClick.Add(btn_build);
+        EventDelegate onClick = new EventDelegate(this, "ClickBtn_enter");
+        btn_enter.onClick.Add(onClick);
     }
 
     public void SetInfo(int i)
