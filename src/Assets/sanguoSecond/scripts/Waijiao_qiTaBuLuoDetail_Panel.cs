@@ -70,8 +70,7 @@ public class Waijiao_qiTaBuLuoDetail_Panel : MonoBehaviour
         }
 
         int guoJiaIndex = GameDataManager.GetGuoJiaIndex(GameDataManager.gameData.buluo_qiTa[i].name.Replace("据点", ""));
-        string teShuBingNameStr = "";
-        teShuBingNameStr = GameTextManager.armyTotal[guoJiaIndex + 3].name;
+        string teShuBingNameStr = GameTextManager.armyTotal[guoJiaIndex + 3].name;
 
         detail_qiTaBuLuo_Label[0].text = levelStr + "步兵：" + GameDataManager.GetGameData<int>("buluo_qiTa_buBing_" + i);
         detail_qiTaBuLuo_Label[1].text = levelStr + "弓兵：" + GameDataManager.GetGameData<int>("buluo_qiTa_gongBing_" + i);

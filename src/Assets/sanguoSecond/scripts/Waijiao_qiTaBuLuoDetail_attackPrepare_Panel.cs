@@ -80,9 +80,9 @@ public class Waijiao_qiTaBuLuoDetail_attackPrepare_Panel : MonoBehaviour
     void ClickBtn_Yes()
     {
         this.gameObject.SetActive(false);
-        GameObject closeObj = UIRootManager.InstantiateUI(prefab_battle, this.transform.parent.gameObject, this.transform.localPosition);
-        closeObj.transform.localPosition = new Vector3(381f, 308f, 0f);
-        closeObj.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>().SetBattleInfo(mIndex, attackResultObj, 1);
+        GameObject battleObj = UIRootManager.InstantiateUI(prefab_battle, this.transform.parent.gameObject, this.transform.localPosition);
+        battleObj.transform.localPosition = new Vector3(381f, 308f, 0f);
+        battleObj.transform.Find("NextYear_Action_Battle_Panel").GetComponent<NextYear_Action_Battle_Panel>().SetBattleInfo(mIndex, attackResultObj, 1);
     }
     void ClickBtn_No()
     {

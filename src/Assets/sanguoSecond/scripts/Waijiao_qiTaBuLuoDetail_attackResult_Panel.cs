@@ -71,17 +71,17 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
             renKouZhanBingNum_array[1] = GameDataManager.GetGongBing_total();
             renKouZhanBingNum_array[2] = GameDataManager.GetQiBing_total();
             renKouZhanBingNum_array[3] = GameDataManager.GetTeShuBing_total();
-            int numberFlag = 0;
+            int bingCount = 0;
             for (int i = 0; i < renKouZhanBingNum_array.Length; i++)
             {
                 if (renKouZhanBingNum_array[i] > 0)
                 {
-                    numberFlag += 1;
+                    bingCount += 1;
                 }
             }
-            if (numberFlag > 0)
+            if (bingCount > 0)
             {
-                int bingNumFin = renKouHuiFuTotal / numberFlag;
+                int bingNumFin = renKouHuiFuTotal / bingCount;
                 for (int i = 0; i < renKouZhanBingNum_array.Length; i++)
                 {
                     if (renKouZhanBingNum_array[i] > 0)
@@ -121,11 +121,11 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
             label_buluo_result_info.text = "我方获得:";
 
             int tradeType_1 = GameDataManager.gameData.buluo_qiTa[mIndex].tradeItem_id_1;
-            int i_1 = Random.Range(100, 200);
-            label_buluo_result_resource.text = GameTextManager.resource_name[tradeType_1] + " " + i_1;
+            int resourceNum = Random.Range(100, 200);
+            label_buluo_result_resource.text = GameTextManager.resource_name[tradeType_1] + " " + resourceNum;
 
             int buluoResourceTotalNum = GameDataManager.GetBuluo_resourceNum(tradeType_1);
-            buluoResourceTotalNum += i_1;
+            buluoResourceTotalNum += resourceNum;
 
             GameDataManager.SetBuluo_resourceNum(tradeType_1, buluoResourceTotalNum);
 
@@ -142,8 +142,7 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
                 string wuPinLevel = "";
                 if (GameDataManager.gameData.buluo_qiTa[mIndex].level == 0)
                 {
-                    int randomIndex = 0;
-                    randomIndex = (int)Random.Range(0, GameTextManager.wuPin_chuji.Count);
+                    int randomIndex = Random.Range(0, GameTextManager.wuPin_chuji.Count);
                     if(randomIndex <= 0)
                     {
                         randomIndex = 0;
@@ -155,8 +154,7 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
                 }
                 else if (GameDataManager.gameData.buluo_qiTa[mIndex].level == 1)
                 {
-                    int randomIndex = 0;
-                    randomIndex = (int)Random.Range(0, GameTextManager.wuPin_zhongji.Count);
+                    int randomIndex = Random.Range(0, GameTextManager.wuPin_zhongji.Count);
                     if (randomIndex <= 0)
                     {
                         randomIndex = 0;
@@ -168,8 +166,7 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
                 }
                 else if (GameDataManager.gameData.buluo_qiTa[mIndex].level == 2)
                 {
-                    int randomIndex = 0;
-                    randomIndex = (int)Random.Range(0, GameTextManager.wuPin_gaoji.Count);
+                    int randomIndex = Random.Range(0, GameTextManager.wuPin_gaoji.Count);
                     if (randomIndex <= 0)
                     {
                         randomIndex = 0;
