@@ -34,8 +34,7 @@ public class JianZhu_Info_Panel : MonoBehaviour
         totalElmentAmount = GameDataManager.gameData.buluo_jianZhu.Count;
         int scroll_view_height = 100;
 
-        GameObject[] elements_temp = new GameObject[totalElmentAmount];
-        elements_temp = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElmentAmount, scroll_view_height);
+        GameObject[] elements_temp = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElmentAmount, scroll_view_height);
 
 
         elementScripts = new JianZhu_InfoElement[totalElmentAmount];

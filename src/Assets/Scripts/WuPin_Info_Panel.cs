@@ -43,15 +43,14 @@ public class WuPin_Info_Panel : MonoBehaviour
 			totalElmentAmount = GameDataManager.gameData.buluo_wuPin.Count;
 			int elementHeight = 100;
 
-			GameObject[] gameObje = new GameObject[totalElmentAmount];
-			gameObje = UIRootManager.GetInstance ().SetScrollViewElements (scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elementHeight);
+			GameObject[] elements = UIRootManager.GetInstance ().SetScrollViewElements (scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elementHeight);
 
 			elementScripts = new WuPin_InfoElement[totalElmentAmount];
 			for (int i = 0; i < totalElmentAmount; i++) 
 			{
-				elementScripts[i] = gameObje[i].GetComponent<WuPin_InfoElement> ();
+				elementScripts[i] = elements[i].GetComponent<WuPin_InfoElement> ();
 				elementScripts[i].SetInfo (i);
-				gameObje[i].name = "wuPin_" + i;
+				elements[i].name = "wuPin_" + i;
 			}
 		}
 	}

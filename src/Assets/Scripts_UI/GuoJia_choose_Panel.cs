@@ -40,11 +40,10 @@ public class GuoJia_choose_Panel : MonoBehaviour
         //获取选项总数
         totalElmentAmount = GameTextManager.guoJiaTotal.Count;
         //选项之间的间隔
-        int elmentWaijuliDis = 100;     
+        int elementInterval = 100;     
 
-        newObjs = new GameObject[totalElmentAmount];
         //生成新的....
-        newObjs = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elmentWaijuliDis);
+        newObjs = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elementInterval);
 
         elementScripts = new GuoJia_choose_element[totalElmentAmount];
 

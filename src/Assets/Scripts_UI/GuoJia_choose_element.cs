@@ -13,8 +13,6 @@ public class GuoJia_choose_element : MonoBehaviour
     {
         mIndex = i;
 
-        GuoJia mInfo = GameTextManager.guoJiaTotal[i];
-
         name.text = GameTextManager.guoJiaTotal[i].name;
         resource.text = GameTextManager.guoJiaTotal[i].resourceBuff_name;
         army.text = GameTextManager.armyTotal[i + 3].name;

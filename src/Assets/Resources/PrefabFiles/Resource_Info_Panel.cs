@@ -39,8 +39,7 @@ public class Resource_Info_Panel : MonoBehaviour
     {
         totalElmentAmount = GameDataManager.gameData.buluo_resource.Count;
         int elementInterval = 100; //每个父单位的间隔是100
-        GameObject[] elements = new GameObject[totalElmentAmount];
-        elements = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElmentAmount, elementInterval);
+        GameObject[] elements = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElmentAmount, elementInterval);
         elementScripts = new Resource_InfoElement[totalElmentAmount];
         for (int i = 0; i < totalElmentAmount; i++)
         {

@@ -55,8 +55,7 @@ public class WaiJiao_Info_Panel : MonoBehaviour
     {
         int totalElementAmount = GameDataManager.gameData.buluo_qiTa.Count;
         int elementInterval = 100; //每个父单位的间隔是100
-        GameObject[] elements = new GameObject[totalElementAmount];
-        elements = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElementAmount, elementInterval);
+        GameObject[] elements = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, this.gameObject, totalElementAmount, elementInterval);
         elementScripts = new WaiJiao_BuLuoElement[totalElementAmount];
         //背包序列重新为0开始的
         for (int i = 0; i < totalElementAmount; i++)

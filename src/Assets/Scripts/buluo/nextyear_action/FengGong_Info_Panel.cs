@@ -58,8 +58,7 @@ public class FengGong_Info_Panel : MonoBehaviour
         totalElmentAmount = GameDataManager.gameData.buluo_fenGong.Count;
         int elementOffset = 100;
 
-        GameObject[] uis = new GameObject[totalElmentAmount];
-        uis = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elementOffset);
+        GameObject[] uis = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, elementOffset);
 
         elementScripts = new FenGong_BuLuoElement[totalElmentAmount];
         for (int i = 0; i < totalElmentAmount; i++)
