@@ -1312,7 +1312,7 @@ public class GameTextManager : MonoBehaviour
           resource = new List<Resource>();
           Resource resourceSingle;
 
-          for (int i = 0; i < 5; i++)
+          for (int i = 0; i < resource_name.Count; i++)
           {
                resourceSingle = new Resource();
                resourceSingle.name = resource_name[i];

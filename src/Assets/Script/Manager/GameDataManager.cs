@@ -147,7 +147,7 @@ public class GameDataManager : MonoBehaviour
 
         //分工
         gameData.buluo_fenGong = new List<FenGong>();
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < GameTextManager.fenGong.Count; i++)
         {
             FenGong newFenGong=new FenGong();
             newFenGong.name = GameTextManager.fenGong[i].name;
@@ -201,7 +201,7 @@ public class GameDataManager : MonoBehaviour
 
         //物品稀有度 数组
         gameData.buluo_wuPin_xiYou = new int[9];
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < gameData.buluo_wuPin_xiYou.Length; i++)
         {
             gameData.buluo_wuPin_xiYou[i] = 0;
             SaveGameData(gameData.buluo_wuPin_xiYou[i], "buluo_wuPin_xiYou_" + i);
@@ -211,7 +211,7 @@ public class GameDataManager : MonoBehaviour
 
         //资源
         gameData.buluo_resource = new List<Resource>();
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < GameTextManager.resource.Count; i++)
         {
             gameData.buluo_resource.Add(GameTextManager.resource[i]);
 
@@ -231,7 +231,7 @@ public class GameDataManager : MonoBehaviour
 
         //建筑 等级
         gameData.buluo_jianZhu_level = new int[12];
-        for (int i = 0; i < 11; i++)
+        for (int i = 0; i < GameTextManager.jianZhu.Count; i++)
         {
             gameData.buluo_jianZhu_level[i] = 0;
             SaveGameData(gameData.buluo_jianZhu_level[i], "buluo_jianZhu_level_" + i);
