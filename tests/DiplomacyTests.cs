@@ -165,18 +165,22 @@ public class DiplomacyTests
     public void ADrawResetsTheRelationAndTheAdRevivesAQuarterOfTheLosses()
     {
         Game game = Open();
-        Game.Army(1);
-        foreach (string kind in new[] { "buBing_", "gongBing_", "qiBing_", "teShuBing" }) GameDataManager.SaveGameData(1, "buluo_qiTa_" + kind + "0");
+        // Eleven foot soldiers a side: each side loses one a round and both stand after ten.
+        Game.Army(0);
+        GameDataManager.SetBuBing_total(11);
+        foreach (string kind in new[] { "buBing_", "gongBing_", "qiBing_", "teShuBing" }) GameDataManager.SaveGameData(kind == "buBing_" ? 11 : 0, "buluo_qiTa_" + kind + "0");
+        QiTaBuLuo tribe = Tribe(0);
         Attack(game);
 
         Assert.Equal("双方战平!", game.Label(Result + "/label_buluo_result"));
         Assert.Equal(1, Tribe(0).guanXi);
         Assert.Equal(1, GameDataManager.GetGameData<int>("buluo_qiTa_guanXi_0"));
+        Assert.Equal((tribe.level, tribe.buBing, tribe.qiBing), (Tribe(0).level, Tribe(0).buBing, Tribe(0).qiBing));
 
-        int quarter = int.Parse(game.Label(Result + "/label_buluo_renKou_killed_2").Split(' ')[1]) / 4;
+        int killed = int.Parse(game.Label(Result + "/label_buluo_renKou_killed_2").Split(' ')[1]);
         game.Click(Result + "/btn_WatchAds");
-        Assert.Matches("通过观看广告，成功复活了" + quarter + "个(步兵|弓兵|骑兵)$", game.News);
-        Assert.Equal(3 + quarter, GameDataManager.GetAllBing_total());
+        Assert.Matches("通过观看广告，成功复活了" + killed / 4 + "个(步兵|弓兵|骑兵)$", game.News);
+        Assert.Equal(11 - killed + killed / 4, GameDataManager.GetAllBing_total());
         Assert.False(game.IsActive(Window));
     }
 

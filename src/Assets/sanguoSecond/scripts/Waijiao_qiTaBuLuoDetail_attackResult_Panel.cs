@@ -108,6 +108,7 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
             else
             {
                 label_buluo_result_renKouHuiFu.text = "";
+                renKouHuiFuTotal = 0;
             }
         }
 
@@ -222,7 +223,7 @@ public class Waijiao_qiTaBuLuoDetail_attackResult_Panel : MonoBehaviour
             label_buluo_result_resource.text = "";
             label_buluo_result_item.text = "";
 
-            QiTaBuLuo qiTaBuLuo = new QiTaBuLuo();
+            QiTaBuLuo qiTaBuLuo = GameDataManager.gameData.buluo_qiTa[mIndex];
             qiTaBuLuo.name = GameDataManager.gameData.buluo_qiTa[mIndex].name;
             qiTaBuLuo.renKou = enemy_renKou_shengYuTotal;
             qiTaBuLuo.guanXi = 1;
