@@ -15,6 +15,7 @@ public class MonthTests
 
         game.Click(Game.Buttons + "/NextYear_Button");
         Assert.True(game.IsActive(ZhanLueZhong));
+        Assert.Same(GameObject.Find("NextYear_ActionManager").GetComponent<NextYear_ActionManager>(), NextYear_ActionManager.GetInstance());
         game.Do("wait 1.2");
 
         Assert.Equal("1年1月2日", game.Label(Game.Play + "/label_buluo_date"));
@@ -155,10 +156,15 @@ public class MonthTests
         game.NewGame();
         string monster = game.NextEvent("NextYear_Action_YiShouComing");
         Game.Army(100000);
+        int tribeFoot = GameDataManager.GetGameData<int>("buluo_qiTa_buBing_0");
 
         game.Click(monster + "/NextYear_Action_YiShouComing_Panel/ShaSi_Button");
         game.Click(monster + "/NextYear_Action_Battle(Clone)/NextYear_Action_Battle_Panel/OK_Button");
         Assert.Equal("我方胜利!", game.Label(monster + "/NextYear_Action_YiShouComingResult_Panel/label_buluo_result"));
+        // every loss the log reports is taken from the troops, and none from a tribe
+        int lost = int.Parse(game.Label(monster + "/NextYear_Action_YiShouComingResult_Panel/label_buluo_renKou_killed_2").Split(' ')[1]);
+        Assert.Equal(300000 - lost, GameDataManager.GetAllBing_total());
+        Assert.Equal(tribeFoot, GameDataManager.GetGameData<int>("buluo_qiTa_buBing_0"));
         Assert.Single(GameDataManager.gameData.buluo_wuPin);
         Assert.StartsWith(GameDataManager.gameData.buluo_wuPin[0].name + " (", game.Label(monster + "/NextYear_Action_YiShouComingResult_Panel/label_buluo_result_item"));
 
@@ -168,7 +174,7 @@ public class MonthTests
     }
 
     [Fact]
-    public void RareMonstersAreTheFourSacredBeasts()
+    public void RareMonstersAreTheFourSacredBeastsAndAFullStoreOnlyWarns()
     {
         Game game = new Game();
         game.NewGame();
@@ -188,6 +194,10 @@ public class MonthTests
             Object.DestroyImmediate(monster);
         }
         Assert.NotEqual(0, rare);
+
+        GameDataManager.gameData.buluo_wuPin.AddRange(new WuPin[999999]);
+        manager.YiShouEvent(manager.SetActionPanelActive(6));
+        Assert.StartsWith("物品的数量已经达到了", game.Label(Game.Events + "/BuLuo_Warning/label_info"));
     }
 
     [Theory]

@@ -31,6 +31,9 @@ public class NextYear_ActionManager : MonoBehaviour {
     GameObject warningObj;
     GameObject nextYearObj;
 
+    void Awake() {
+        Instance = this;
+    }
     void Start() {
         nextYearObj = GameObject.Find("NextYear_Button");
         buluoEvents_name = new string[6] {  "NextYear_Action_ZongJie","NextYear_Action_YiShouComing","NextYear_Action_TanSuo",
@@ -300,7 +303,8 @@ public class NextYear_ActionManager : MonoBehaviour {
     public void YiShouEvent(GameObject yiShouComing) {
         if (GameDataManager.gameData.buluo_wuPin.Count >= 999999) {
             Destroy(yiShouComing);
-            warningObj = SetActionPanelActive(4);
+            warningObj = buLuoEvents.Find("BuLuo_Warning").gameObject;
+            warningObj.SetActive(true);
             warningScript = GameObject.Find("BuLuo_Warning").GetComponent<BuLuo_Warning>();
             warningScript.SetInfo(0);
         } else {

@@ -145,8 +145,8 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
             if (enemy_hurt <= 0) {
                 enemy_hurt = 1;
             }
-            UpdateEnemyBeKilledInfo(enemy_hurt);
             if (mMode == 1) {
+                UpdateEnemyBeKilledInfo(enemy_hurt);
                 UpdateEnemyInfo();
             } else if (mMode == 2 || mMode == 3) {
                 enemy_bingshu = enemy_bingshu - enemy_hurt;
@@ -257,35 +257,38 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
             }
         }
         int killed = 0;
+        int rest = 0;
         if (bingCount > 0) {
             killed = killTotal / bingCount;
+            rest = killTotal % bingCount;
         }
         for (int i = 0; i < bingshu_array.Length; i++) {
             if (bingshu_array[i] > 0) {
+                int share = rest-- > 0 ? killed + 1 : killed;
                 if (i == 0) {
                     int result_bu = GameDataManager.GetGameData<int>("buluo_qiTa_buBing_" + enemy_index);
-                    result_bu -= killed;
+                    result_bu -= share;
                     if (result_bu <= 0) {
                         result_bu = 0;
                     }
                     GameDataManager.SaveGameData(result_bu, "buluo_qiTa_buBing_" + enemy_index);
                 } else if (i == 1) {
                     int result_gong = GameDataManager.GetGameData<int>("buluo_qiTa_gongBing_" + enemy_index);
-                    result_gong -= killed;
+                    result_gong -= share;
                     if (result_gong <= 0) {
                         result_gong = 0;
                     }
                     GameDataManager.SaveGameData(result_gong, "buluo_qiTa_gongBing_" + enemy_index);
                 } else if (i == 2) {
                     int result_qi = GameDataManager.GetGameData<int>("buluo_qiTa_qiBing_" + enemy_index);
-                    result_qi -= killed;
+                    result_qi -= share;
                     if (result_qi <= 0) {
                         result_qi = 0;
                     }
                     GameDataManager.SaveGameData(result_qi, "buluo_qiTa_qiBing_" + enemy_index);
                 } else if (i == 3) {
                     int result_teShu = GameDataManager.GetGameData<int>("buluo_qiTa_teShuBing" + enemy_index);
-                    result_teShu -= killed;
+                    result_teShu -= share;
                     if (result_teShu <= 0) {
                         result_teShu = 0;
                     }
@@ -311,19 +314,22 @@ public class NextYear_Action_Battle_Panel : MonoBehaviour {
             }
         }
         int killed = 0;
+        int rest = 0;
         if (bingCount > 0) {
             killed = killTotal / bingCount;
+            rest = killTotal % bingCount;
         }
         for (int i = 0; i < bingshu_array.Length; i++) {
             if (bingshu_array[i] > 0) {
+                int share = rest-- > 0 ? killed + 1 : killed;
                 if (i == 0) {
-                    GameDataManager.SetBuBing_total(GameDataManager.GetBuBing_total() - killed);
+                    GameDataManager.SetBuBing_total(GameDataManager.GetBuBing_total() - share);
                 } else if (i == 1) {
-                    GameDataManager.SetGongBing_total(GameDataManager.GetGongBing_total() - killed);
+                    GameDataManager.SetGongBing_total(GameDataManager.GetGongBing_total() - share);
                 } else if (i == 2) {
-                    GameDataManager.SetQiBing_total(GameDataManager.GetQiBing_total() - killed);
+                    GameDataManager.SetQiBing_total(GameDataManager.GetQiBing_total() - share);
                 } else if (i == 3) {
-                    GameDataManager.SetTeShuBing_total(GameDataManager.GetTeShuBing_total() - killed);
+                    GameDataManager.SetTeShuBing_total(GameDataManager.GetTeShuBing_total() - share);
                 }
             }
         }
