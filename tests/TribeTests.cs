@@ -67,6 +67,7 @@ public class TribeTests
         Assert.Equal(110, GameDataManager.GetNongMin_total());
         Assert.Equal(0, GameDataManager.GetFangWu_total());
         Assert.Equal(80, GameDataManager.GetBuluo_resourceNum(0));
+        Assert.Equal(("80", "0"), (game.Label(JianZhu + "/JianZhu_Btn_Buy_Panel/resouce_have[0]"), game.Label(JianZhu + "/JianZhu_Btn_Buy_Panel/resouce_have[5]")));
         Assert.EndsWith("我方成功购买了10个农民", game.News);
 
         game.Click(JianZhu + "/JianZhu_Btn_Buy_Panel/btn_buy_1");
@@ -99,6 +100,7 @@ public class TribeTests
         game.Click(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/btn_buy_2");
         Assert.Equal(30, GameDataManager.GetFangWu_total());
         Assert.Equal(5, GameDataManager.GetBuluo_resourceNum(1));
+        Assert.Equal("5", game.Label(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/resouce_have[1]"));
         Assert.Equal("住屋数量：30", game.Label(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/zhuwu_Num"));
 
         game.Click(JianZhu + "/JianZhu_Btn_BuildZhuWu_Panel/btn_buy_1");
@@ -186,6 +188,7 @@ public class TribeTests
         game.Click(JianZhu + "/JianZhu_Btn_QiYiBuy_Panel/btn_buy_2");
         Assert.Equal(10, GameDataManager.GetTeShuBing_total());
         Assert.Equal(14990, GameDataManager.GetBuluo_resourceNum(3));
+        Assert.Equal("14990", game.Label(JianZhu + "/JianZhu_Btn_QiYiBuy_Panel/resouce_have[3]"));
         Assert.EndsWith("我方成功购买了10个华夏强弓兵", game.News);
 
         GameDataManager.SetFangWu_total(10);

@@ -85,6 +85,7 @@ public class JianZhu_Btn_BuildZhuWu_Panel : MonoBehaviour
         Buluo_News_Label.AddText("我方成功购买了" + buyNum + "个房屋");
         //更新主界面
         GameDataManager.mainUI.UpdateUI();             
+        SetMaxNum();
 
 
     }

@@ -101,6 +101,7 @@ public class JianZhu_Btn_Buy_Panel : MonoBehaviour {
         }
 
         GameDataManager.mainUI.UpdateUI();
+        SetMaxNum();
     }
 
     public void OnSliderValueChanged()

@@ -86,6 +86,7 @@ public class JianZhu_Btn_QiYiBuy_Panel : MonoBehaviour {
         bing_Num.text = GameDataManager.GetTeShuBingName() + "数量：" + GameDataManager.GetTeShuBing_total();
         Buluo_News_Label.AddText("我方成功购买了" + buyNum + "个" + GameDataManager.GetTeShuBingName());
         GameDataManager.mainUI.UpdateUI();
+        SetMaxNum();
     }
 
     public void OnSliderValueChanged()
