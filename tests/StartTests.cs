@@ -32,6 +32,7 @@ public class StartTests
         Assert.Equal("华夏强弓兵", game.Label(Game.Play + "/ArmyInfo_Panel/label_buluo_TeShuBingName"));
         Assert.True(game.IsActive(Game.Play + "/Buluo_News_Label"));
         Assert.Same(GameObject.Find("UI Root").GetComponent<UIRootManager>(), UIRootManager.GetInstance());
+        Assert.Same(GameObject.Find("GameAntiCheatManager").GetComponent<GameAntiCheatManager>(), GameAntiCheatManager.GetInstance());
     }
 
     [Fact]

@@ -375,7 +375,7 @@ public class GameTextManager : MonoBehaviour
 
           armySingle = new Army();
           armySingle.name = "古埃及弓兵";
-          armySingle.type = "古埃及兵";
+          armySingle.type = "弓兵";
           armySingle.level = 4;
           armySingle.attack = 3;
           armySingle.deffence = 4;

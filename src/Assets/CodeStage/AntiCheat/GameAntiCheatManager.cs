@@ -10,6 +10,7 @@ public class GameAntiCheatManager : MonoBehaviour
 
     void Awake()
     {
+        Instance = this;
         ObscuredPrefs.CryptoKey = prefsEncryptionKey;
     }
 
