@@ -305,7 +305,7 @@ public class NextYear_ActionManager : MonoBehaviour {
             Destroy(yiShouComing);
             warningObj = buLuoEvents.Find("BuLuo_Warning").gameObject;
             warningObj.SetActive(true);
-            warningScript = GameObject.Find("BuLuo_Warning").GetComponent<BuLuo_Warning>();
+            warningScript = warningObj.GetComponent<BuLuo_Warning>();
             warningScript.SetInfo(0);
         } else {
             yiShouComing.SetActive(true);
